@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class MaterialMover : MonoBehaviour {
+	
+	public int materialIndex = 0;
+	public Vector2 uvAnimationRate = new Vector2( 1.0f, 0.0f );
+	public string textureName = "_MainTex";
+	
+	Vector2 uvOffset = Vector2.zero;
+	
+	void LateUpdate() 
+	{
+		// The offset builds up without limit. The texture's wrap mode has to repeat for the
+		// scrolling to keep going.
+		uvOffset += (uvAnimationRate * Time.deltaTime);
+		if(GetComponent<Renderer>().materials != null)
+		{	
+			GetComponent<Renderer>().materials[materialIndex].SetTextureOffset(textureName, uvOffset);	
+		}
+	}
+}
