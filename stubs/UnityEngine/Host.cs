@@ -36,6 +36,7 @@ namespace UnityEngine
 		{
 			root.asset = true;
 			objects.Remove(root);
+			behaviours.RemoveAll(b => b.gameObject == root);
 			foreach (Transform c in root.transform) MakeAsset(c.gameObject);
 			return root;
 		}
@@ -338,7 +339,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Finds a scene object by name (active first), else an active one by tag.</summary>
-		public static GameObject Lookup(string nameOrTag) =>
-			GameObject.Find(nameOrTag) ?? GameObject.FindGameObjectWithTag(nameOrTag);
+		public static GameObject Lookup(string nameOrTag, bool orInactive = false) =>
+			GameObject.Find(nameOrTag) ?? GameObject.FindGameObjectWithTag(nameOrTag) ?? (orInactive ? Scene().FirstOrDefault(g => g.name == nameOrTag) : null);
 	}
 }
