@@ -153,9 +153,7 @@ public class GameManager : MonoBehaviour
                 // rewarded resume.
                 watchvideo.Ship = my_playerShip;
                 watchvideo.ShipPosi = new Vector3(631.5f, 123.4f, 151.6f);
-                // All four components are zero here, which is not the identity rotation that the
-                // ship was spawned with.
-                watchvideo.ShipRot = new Quaternion (0f, 0f, 0f, 0f);
+                watchvideo.ShipRot = Quaternion.identity;
 			}
 		}
 
@@ -311,7 +309,7 @@ public class GameManager : MonoBehaviour
             iTween.AudioTo(LF_BGS.gameObject, iTween.Hash("audiosource", LF_BGS, "volume", 0.75f, "time", 3f));
 
             WatchVideoPage.SetActive(true);
-
+            CraneCameraControl.obj.islevelFial = true;
 
         }
         if ((bool)AdsManager.Instance)
@@ -410,6 +408,29 @@ public class GameManager : MonoBehaviour
             CharsDisplay.Instance.PilotAbsent();
         }
 
+    }
+
+    public void GoToMenu()
+    {
+        Time.timeScale = 1;
+        StaticVariables.sv_goToMenu = true;
+        StaticVariables.sv_LoadScene = "MenuScene";
+        Application.LoadLevel("Loading");
+    }
+
+    public void RestartLevel()
+    {
+        Time.timeScale = 1;
+        StaticVariables.sv_LoadScene = "AllLevels";
+        Application.LoadLevel("Loading");
+    }
+
+    public void NextLevel()
+    {
+        Time.timeScale = 1;
+        StaticVariables.sv_goToLvl = true;
+        StaticVariables.sv_LoadScene = "MenuScene";
+        Application.LoadLevel("Loading");
     }
 
     public void PauseCome()
