@@ -12,6 +12,12 @@ public class ShipController : MonoBehaviour
     public float speed = 10f;
     public float turnRate = 40f;
 
+    // Statics outlive the scene, so each level starts afloat, as ShipResponse resets its own.
+    void Start()
+    {
+        shallowWater = false;
+    }
+
     void Update()
     {
         input = new Vector2(Input.GetAxis("Horizontal"), input.y);

@@ -27,13 +27,13 @@ public static class Play
 
 	static object Copy(object v) => v is Array a ? a.Clone() : v;
 
-	/// <summary>Starts the program afresh with no saved progress, at the menu.</summary>
-	public static void Start(Action savedProgress = null)
+	/// <summary>Starts the program afresh at the menu, with no saved progress unless it is kept.</summary>
+	public static void Start(Action savedProgress = null, bool keepProgress = false)
 	{
 		foreach (var pair in initial) pair.Key.SetValue(null, Copy(pair.Value));
 		Host.Reset();
 		PlayerPrefs.FilePath = null;
-		PlayerPrefs.DeleteAll();
+		if (!keepProgress) PlayerPrefs.DeleteAll();
 		savedProgress?.Invoke();
 		Commands.Start();
 	}
