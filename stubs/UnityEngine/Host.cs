@@ -338,8 +338,8 @@ namespace UnityEngine
 			return any;
 		}
 
-		/// <summary>Finds a scene object by name (active first), else an active one by tag.</summary>
+		/// <summary>Finds an active scene object by name, else by tag, else (where asked) the newest inactive one of that name.</summary>
 		public static GameObject Lookup(string nameOrTag, bool orInactive = false) =>
-			GameObject.Find(nameOrTag) ?? GameObject.FindGameObjectWithTag(nameOrTag) ?? (orInactive ? Scene().FirstOrDefault(g => g.name == nameOrTag) : null);
+			GameObject.Find(nameOrTag) ?? GameObject.FindGameObjectWithTag(nameOrTag) ?? (orInactive ? Scene().LastOrDefault(g => g.name == nameOrTag) : null);
 	}
 }
