@@ -106,6 +106,14 @@ public class GameTests
 	}
 
 	[Fact]
+	public void G13_a_restart_after_a_fail_starts_the_ship_afloat()
+	{
+		Level1();
+		Play.Do("enter Vehicle AIShip", "click GameManager RestartLevel", "wait 4", "click Helppage On_Touch_Normal", "slider GearBox 0", "wait 1");
+		Assert.True(Ship.position.z > Scenes.Spawn.z + 3, Ship.position.ToString());
+	}
+
+	[Fact]
 	public void G2_taps_walk_through_the_help_and_the_fourth_closes_it()
 	{
 		Play.Start();
