@@ -49,13 +49,11 @@ public class iTween : MonoBehaviour
 		t.kind = kind;
 		t.args = args;
 		t.from = from;
-		t.time = Number("time", 1);
-		t.delay = Number("delay", 0);
+		t.time = t.Get("time", 1);
+		t.delay = t.Get("delay", 0);
 		t.islocal = args["islocal"] is bool b && b;
 		t.loop = (args["looptype"]?.ToString() ?? "none").ToLowerInvariant();
 		Enum.TryParse(args["easetype"]?.ToString(), true, out t.ease);
-
-		float Number(string key, float fallback) => args[key] == null ? fallback : Convert.ToSingle(args[key]);
 	}
 
 	float Get(string key, float fallback) => args[key] == null ? fallback : Convert.ToSingle(args[key]);

@@ -214,8 +214,6 @@ namespace UnityEngine
 			foreach (var child in g.transform.children.ToList()) Kill(child.gameObject);
 		}
 
-		internal static void RemoveComponent(Component c) => DestroyNow(c);
-
 		// ---------------- Scenes and frames ----------------
 
 		/// <summary>Loads a scene at once: the old objects are disabled and destroyed, the builder makes the new ones, then Awake and OnEnable run.</summary>
@@ -223,13 +221,19 @@ namespace UnityEngine
 		{
 			if (!builders.TryGetValue(name, out var builder)) { Console.WriteLine("No scene named " + name); return; }
 			foreach (var b in behaviours.ToList()) if (Live(b) && b.awoken) Send(b, "OnDisable");
-			foreach (var g in objects.ToList()) Kill(g);
-			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); loads.Clear();
-			pendingScene = null;
+			ClearScene();
 			LoadedScene = name;
 			suspended++;
 			try { builder(); } finally { suspended--; }
 			Activate(behaviours.ToList());
+		}
+
+		// Destroys every scene object and drops the scene's pending work.
+		static void ClearScene()
+		{
+			foreach (var g in objects.ToList()) Kill(g);
+			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); loads.Clear();
+			pendingScene = null;
 		}
 
 		internal static AsyncOperation LoadAsync(string name)
@@ -242,9 +246,9 @@ namespace UnityEngine
 		/// <summary>Clears the scene, time, input and pending work: a fresh start of the program.</summary>
 		public static void Reset()
 		{
-			foreach (var g in objects.ToList()) Kill(g);
-			objects.Clear(); behaviours.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); loads.Clear(); resources.Clear(); Errors.Clear();
-			pendingScene = null; LoadedScene = null;
+			ClearScene();
+			resources.Clear(); Errors.Clear();
+			LoadedScene = null;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
 			Input.Clear();
 		}
