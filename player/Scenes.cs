@@ -46,7 +46,7 @@ public static class Scenes
 	static void Set(object target, string field, object value) =>
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
 
-	static void Services(int rewardCoins)
+	static void Services()
 	{
 		var ads = Obj("AdsManager").AddComponent<AdsManager>();
 		ads.productIds = new[] { "coins_small", "coins_large", "unlock_all" }.Select(id => new AdsManager.Product { id = id }).ToArray();
@@ -54,13 +54,13 @@ public static class Scenes
 		ads.isPromoEnabled = true;
 		ads.levelCompleteAdDelay = 1;
 		ads.levelFailAdDelay = 1;
-		ads.rewardCoins = rewardCoins;
+		ads.rewardCoins = 500;
 		Obj("PlayGameServicesHandler").AddComponent<PlayGameServicesHandler>();
 	}
 
 	static void Menu()
 	{
-		Services(500);
+		Services();
 		Obj("FacebookHandler").AddComponent<FacebookHandler>();
 		Sound("PreMenu_BGS");
 		Sound("Menu_BGS");
@@ -124,7 +124,7 @@ public static class Scenes
 
 	static void ShipSelect()
 	{
-		Services(500);
+		Services();
 		var cam = Obj("CamForTS", tag: "MainCamera").At(0, 5, -20);
 		cam.AddComponent<Camera>();
 		var camForTs = cam.AddComponent<CamForTS>();
@@ -264,7 +264,7 @@ public static class Scenes
 		Img("ProgressBar", park);
 
 		foreach (var s in new[] { "Play_BGS", "LF_BGS", "LC_BGS", "Accel_BGS", "Star_BGS", "Door_BGS", "Park_BGS" }) Sound(s);
-		Services(500);
+		Services();
 		Obj("BtnAct_AdsRelated").AddComponent<BtnAct_AdsRelated>();
 	}
 
