@@ -174,7 +174,7 @@ public static class Scenes
 		Many("Pause_Btn", 2, gm.Pause_UI);
 		gm.SharePopUp = Obj("SharePopUp", canvas);
 		gm.ShareText = Label("ShareText", gm.SharePopUp);
-		gm.Ratepopup = Obj("Ratepopup", canvas);
+		gm.Ratepopup = Obj("Ratepopup", canvas, active: false);
 		gm.ratetext = Label("ratetext", gm.Ratepopup);
 		gm.FBSharePopup = Obj("FBSharePopup", canvas, active: false);
 		gm.WatchVideoPage = Obj("WatchVideoPage", canvas);
@@ -259,7 +259,6 @@ public static class Scenes
 		var water = Obj("Water");
 		water.AddComponent<MeshRenderer>();
 		water.AddComponent<MaterialMover>();
-		Obj("Bobble").AddComponent<ShipBobble>();
 		var park = Obj("ParkCheck_UI", canvas);
 		Img("ProgressBar", park);
 
@@ -322,6 +321,7 @@ public static class Scenes
 		var back = Obj("ShipBack", ship).At(0, 0, -5.5f);
 		back.AddComponent<BackBorderCheck>();
 		back.AddComponent<BoxCollider>();
+		Obj("Bobble", ship).AddComponent<ShipBobble>();
 		return Host.MakeAsset(ship);
 	}
 }

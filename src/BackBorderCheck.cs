@@ -7,6 +7,11 @@ using UnityEngine;
 public class BackBorderCheck : MonoBehaviour {
     public static bool Is_Back = false;
 
+    void Start()
+    {
+        Is_Back = false;
+    }
+
     void OnTriggerEnter(Collider Cold)
     {
         if (Cold.gameObject.tag == "Border")

@@ -346,6 +346,7 @@ public class GameManager : MonoBehaviour
         WatchVideoPage.SetActive(false);
 
         CraneCameraControl.obj.islevelFial = false;
+        Trig_LC.IsHit = false;
         my_playerShip = null;
 
 
@@ -437,6 +438,7 @@ public class GameManager : MonoBehaviour
     {
         Controls_UI.SetActive(false);
         Pause_UI.SetActive(true);
+        Time.timeScale = 0;
 
 
 
@@ -445,7 +447,7 @@ public class GameManager : MonoBehaviour
     {
         Controls_UI.SetActive(true);
         Pause_UI.SetActive(false);
-
+        Time.timeScale = 1;
         Is_GameStart = true;
     }
 

@@ -15,7 +15,7 @@ public class LevelCompletePage : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Instance = this;
-		if (StaticVariables.sv_levelComplete)
+		if (!StaticVariables.sv_levelFailed)
 		{
 			LevelScore_V.text =string.Empty+ GameManager.LEVELSCORE.ToString();
 		}

@@ -143,6 +143,7 @@ public class MenuManager : MonoBehaviour {
 		}
 		// Sound is reset to "On" on every menu start, whatever SwitchSound stored earlier.
 		PlayerPrefs.SetString ("Sound", "On");
+		AudioListener.volume = 1;
     }
 
 	public void adddcoins()

@@ -61,6 +61,10 @@ public class NameFeild : MonoBehaviour {
 		{
 			StringToEdit=PlayerPrefs.GetString("DriverName");
 		}
+		else if (keyboard.done == true)
+		{
+			PlayerPrefs.SetString("DriverName", StringToEdit);
+		}
 
 	}
 	public void OnkeyButtons()

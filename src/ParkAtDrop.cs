@@ -112,6 +112,7 @@ public class ParkAtDrop : MonoBehaviour {
 			if (GameManager.PickUpPoints >= GameManager.PickUpPointsCount) {
 				if(GameManager.AllStarsCollected){
 					StaticVariables.sv_levelComplete = true;
+					ShipResponse.Is_LevelComp = true;
 					ShipResponse.Instance.Call_PassengersToDrop();
 					Debug.Log("allstars="+GameManager.AllStarsCollected + "LvlComp" + StaticVariables.sv_levelComplete );
 					GameManager.PickUpPointsCount=0;

@@ -67,6 +67,7 @@ public class GameSceneryTests
 		var water = Play.Find("Water").GetComponent<MeshRenderer>().materials[0];
 		var ring = Play.Find("Ring1").transform;
 		var bobble = Play.Find("Bobble").transform;
+		Assert.Equal("Vehicle", bobble.parent.tag);
 		Vector2 offset = water.GetTextureOffset("_MainTex");
 		Quaternion spin = ring.rotation;
 		float y = bobble.position.y;

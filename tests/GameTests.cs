@@ -53,6 +53,7 @@ public class GameTests
 		Assert.True(Play.Find("Play_BGS").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Play.Shown("WarningSet"));
+		Assert.False(Play.Shown("Ratepopup"));
 		Play.Do("click Helppage On_Touch_Normal");
 		Assert.Equal(180, TimeManager.guiTime);
 		Assert.Empty(Host.Errors);
@@ -70,6 +71,9 @@ public class GameTests
 		Assert.False(Play.Find("AIShip").GetComponent<Rigidbody>().isKinematic);
 		Play.Do("slider GearBox 0", "wait 1");
 		Assert.True(Ship.position.z > Scenes.Spawn.z + 5, Ship.position.ToString());
+		Play.Do("wait 181");
+		Decline();
+		Assert.Equal("Sorry! Time-Out", Play.Text("MatterReason"));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -106,11 +110,13 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G13_a_restart_after_a_fail_starts_the_ship_afloat()
+	public void G13_a_restart_after_a_fail_starts_the_ship_afloat_and_free_to_reverse()
 	{
 		Level1();
-		Play.Do("enter Vehicle AIShip", "click GameManager RestartLevel", "wait 4", "click Helppage On_Touch_Normal", "slider GearBox 0", "wait 1");
+		Play.Do("enter ShipBack Border1", "enter Vehicle AIShip", "click GameManager RestartLevel", "wait 4", "click Helppage On_Touch_Normal", "slider GearBox 0", "wait 1");
 		Assert.True(Ship.position.z > Scenes.Spawn.z + 3, Ship.position.ToString());
+		Play.Do("slider GearBox 3", "wait 0.1");
+		Assert.Equal(-0.5f, ShipController.mSpeed);
 	}
 
 	[Fact]
@@ -259,6 +265,7 @@ public class GameTests
 		Assert.Equal(1500, PlayerPrefs.GetInt("SHIPSIMULATOR"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("CoinsHave"));
 		Assert.Equal(2, PlayerPrefs.GetInt("a"));
+		Assert.Equal("1000", Play.Text("LevelScore_V"));
 		Assert.Equal("1500", Play.Text("TotalScore_V"));
 		Assert.Equal("500", Play.Text("BonusScore_V"));
 		Assert.Equal("1000", Play.Text("Added_Cash"));
@@ -266,7 +273,8 @@ public class GameTests
 		Assert.Equal(1500, PlayGameServicesHandler.Instance.bestScore);
 		Assert.False(Play.Shown("Controls_UI"));
 		Assert.True(Play.Find("LC_BGS").GetComponent<AudioSource>().isPlaying);
-		Play.Do("wait 4.6");
+		Play.Do("enter Vehicle AIShip", "wait 4.6");
+		Assert.False(Play.Shown("WatchVideoPage"));
 		Assert.Equal(1, Time.timeScale);
 		Play.Do("wait 0.5");
 		Assert.Equal(0, Time.timeScale);
@@ -367,16 +375,21 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G12_pause_hides_the_controls_and_resume_brings_them_back()
+	public void G12_pause_stops_the_ship_and_the_clock_and_resume_brings_the_controls_back()
 	{
 		Level1();
-		Play.Do("click GameManager PauseCome");
+		Play.Do("slider GearBox 0", "wait 1", "click GameManager PauseCome");
 		Assert.True(Play.Shown("Pause_UI"));
 		Assert.False(Play.Shown("Controls_UI"));
-		Play.Do("click GameManager PauseGo");
+		float z = Ship.position.z, time = TimeManager.guiTime;
+		Play.Do("wait 2");
+		Assert.Equal(z, Ship.position.z);
+		Assert.Equal(time, TimeManager.guiTime);
+		Play.Do("click GameManager PauseGo", "wait 1");
 		Assert.False(Play.Shown("Pause_UI"));
 		Assert.True(Play.Shown("Controls_UI"));
 		Assert.True(GameManager.Is_GameStart);
+		Assert.True(Ship.position.z > z + 2);
 	}
 
 	[Fact]

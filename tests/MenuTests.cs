@@ -75,6 +75,11 @@ public class MenuTests
 		Assert.Equal("On", PlayerPrefs.GetString("Sound"));
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal("SoundOn", button.sprite.name);
+		Play.Do("click MenuManager SwitchSound");
+		Play.IntoLevel(1);
+		Play.Do("click GameManager GoToMenu", "wait 4");
+		Assert.Equal("On", PlayerPrefs.GetString("Sound"));
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]
@@ -142,15 +147,16 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_the_driver_name_takes_ten_typed_letters_and_an_empty_entry_restores_the_saved_one()
+	public void M7_the_driver_name_takes_ten_typed_letters_is_saved_and_an_empty_entry_restores_it()
 	{
-		Play.Start(() => PlayerPrefs.SetString("DriverName", "Ahab"));
-		Assert.Equal("Ahab", Play.Text("Name"));
+		Play.Start();
 		Play.Do("click NameFeild OnkeyButtons", "keyboard Captain_Nemo_Jr");
 		Assert.Equal("Captain_Ne", Play.Text("Name"));
 		Assert.Equal("Captain_Ne", Play.Text("NameMain"));
+		Play.Start(keepProgress: true);
+		Assert.Equal("Captain_Ne", Play.Text("Name"));
 		Play.Do("click NameFeild OnkeyButtons", "keyboard", "wait 0.1");
-		Assert.Equal("Ahab", Play.Text("Name"));
+		Assert.Equal("Captain_Ne", Play.Text("Name"));
 	}
 
 	[Fact]

@@ -60,6 +60,7 @@ namespace UnityEngine
 
 		static void Set(string key, object v)
 		{
+			if (Values.TryGetValue(key, out var old) && old.Equals(v)) return;
 			Values[key] = v;
 			Save();
 		}
