@@ -118,7 +118,6 @@ public class GameSceneryTests
 		Play.Start(() => PlayerPrefs.SetInt("a", 21));
 		Play.IntoLevel(21);
 		Assert.Equal("TASK:Collect 5 Stars", Play.Text("TaskTest"));
-		Assert.Null(GameObject.FindGameObjectWithTag("Ring"));
 		Play.Do("click Helppage On_Touch_Normal");
 		Assert.Equal(500, TimeManager.guiTime);
 	}

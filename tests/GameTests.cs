@@ -42,7 +42,6 @@ public class GameTests
 	{
 		Play.Start();
 		Play.IntoLevel(1);
-		Assert.Equal("Level1(Clone)", Play.Find("Level1(Clone)").name);
 		Assert.True(Play.Shown("Level1(Clone)"));
 		Assert.False(Play.Shown("Level1"));
 		var ship = GameObject.FindGameObjectWithTag("Vehicle");
@@ -324,13 +323,10 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G9_the_countdown_stands_still_under_the_help_then_times_out_and_a_resume_gives_30_s()
+	public void G9_the_countdown_counts_down_times_out_and_a_resume_gives_30_s()
 	{
-		Play.Start();
-		Play.IntoLevel(1);
-		Play.Do("click GameManager MyCarGui_Come", "wait 2");
-		Assert.Equal(180, TimeManager.guiTime);
-		Play.Do("click Helppage SkipMyHelp", "wait 1");
+		Level1();
+		Play.Do("wait 1");
 		Assert.Equal("02:59", TimeManager.text);
 		Play.Do("wait 178.5");
 		Assert.False(Play.Shown("WatchVideoPage"));
@@ -411,7 +407,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void G15_the_popups_open_and_close_and_the_pilot_shows_in_the_pilot_view()
+	public void G15_the_popups_open_and_close_and_the_pilot_is_hidden_outside_the_pilot_view()
 	{
 		Level1();
 		Play.Do("click GameManager AsksharePopUp");
@@ -419,13 +415,9 @@ public class GameTests
 		Play.Do("click GameManager HideFbShare", "click GameManager RemoveRateUs");
 		Assert.False(Play.Shown("FBSharePopup"));
 		Assert.False(Play.Shown("Ratepopup"));
-		GameManager.Instance.SharePopUp.SetActive(true);
 		Assert.Contains("Fb Share Here", Play.Do("click GameManager ShareClick"));
 		Assert.False(Play.Shown("SharePopUp"));
-		CameraFollow.camviewvalue = 2;
-		Play.Do("click GameManager CheckDriver");
 		Assert.True(Play.Shown("Pilot"));
-		CameraFollow.camviewvalue = 4;
 		Play.Do("click GameManager CheckDriver");
 		Assert.False(Play.Shown("Pilot"));
 

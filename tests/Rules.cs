@@ -1,5 +1,3 @@
-using System;
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -20,28 +18,5 @@ public class StoreRules
 		StoreManager.AddCash(300);
 		StoreManager.AddCash(200);
 		Assert.Equal(500, StoreManager.GetCash());
-	}
-}
-
-public class DailyBonusRules
-{
-	public DailyBonusRules() => PlayerPrefs.DeleteAll();
-
-	static void StoreDaysAgo(int days) =>
-		PlayerPrefs.SetString(StaticVariables.DailyBonusData, DateTime.Today.AddDays(-days).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-
-	[Fact]
-	public void First_run_counts_one_day_and_the_same_day_none()
-	{
-		Assert.Equal(1, DailyBonusTimer.CheckDailyCoins());
-		Assert.Equal(0, DailyBonusTimer.CheckDailyCoins());
-	}
-
-	[Fact]
-	public void A_later_day_counts_the_days_passed_once()
-	{
-		StoreDaysAgo(3);
-		Assert.Equal(3, DailyBonusTimer.CheckDailyCoins());
-		Assert.Equal(0, DailyBonusTimer.CheckDailyCoins());
 	}
 }

@@ -58,9 +58,9 @@ public class iTween : MonoBehaviour
 
 	float Get(string key, float fallback) => args[key] == null ? fallback : Convert.ToSingle(args[key]);
 
-	Vector3 Axes(Vector3 keep, string whole)
+	Vector3 Axes(Vector3 keep)
 	{
-		Vector3 v = args[whole] is Vector3 w ? w : args[whole] is Transform tr ? (whole == "position" ? tr.position : tr.localScale) : keep;
+		Vector3 v = args["position"] is Vector3 w ? w : keep;
 		return new Vector3(Get("x", v.x), Get("y", v.y), Get("z", v.z));
 	}
 
@@ -85,16 +85,16 @@ public class iTween : MonoBehaviour
 					path[0] = start;
 					nodes.CopyTo(path, 1);
 				}
-				else end = Axes(start, "position");
+				else end = Axes(start);
 				break;
 			case Kind.Rotate:
 				start = islocal ? transform.localEulerAngles : transform.eulerAngles;
-				Vector3 aim = Axes(start, "rotation");
+				Vector3 aim = Axes(start);
 				end = new Vector3(start.x + Turn(start.x, aim.x), start.y + Turn(start.y, aim.y), start.z + Turn(start.z, aim.z));
 				break;
 			case Kind.Scale:
 				start = transform.localScale;
-				end = Axes(start, "scale");
+				end = Axes(start);
 				break;
 			case Kind.Punch:
 				start = transform.localScale;
@@ -128,10 +128,10 @@ public class iTween : MonoBehaviour
 		float p = time <= 0 ? 1 : Math.Min(1, elapsed / time);
 		Apply(backwards ? 1 - p : p);
 		if (p < 1) return;
-		if (loop == "loop" || loop == "pingpong")
+		if (loop == "pingpong")
 		{
 			elapsed = 0;
-			if (loop == "pingpong") backwards = !backwards;
+			backwards = !backwards;
 			return;
 		}
 		Finish();
@@ -168,7 +168,7 @@ public class iTween : MonoBehaviour
 				break;
 			case Kind.Value:
 				if (args["onupdate"] is string update)
-					(args["onupdatetarget"] as GameObject ?? gameObject).SendMessage(update, v.x);
+					SendMessage(update, v.x);
 				break;
 		}
 	}

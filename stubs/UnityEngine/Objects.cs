@@ -218,7 +218,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 forward => rotation * Vector3.forward;
-		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public Transform FindChild(string name) => children.FirstOrDefault(c => c.name == name);
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();

@@ -52,7 +52,7 @@ namespace UnityEngine
 						var p = line.Split('\t');
 						if (p.Length != 3) continue;
 						string v = Uri.UnescapeDataString(p[2]);
-						values[Uri.UnescapeDataString(p[0])] = p[1] == "i" ? int.Parse(v) : p[1] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+						values[Uri.UnescapeDataString(p[0])] = p[1] == "i" ? int.Parse(v) : (object)v;
 					}
 				return values;
 			}
@@ -68,16 +68,14 @@ namespace UnityEngine
 		static void Save()
 		{
 			if (FilePath == null) return;
-			File.WriteAllLines(FilePath, values.Select(kv => Uri.EscapeDataString(kv.Key) + "\t" + (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" +
+			File.WriteAllLines(FilePath, values.Select(kv => Uri.EscapeDataString(kv.Key) + "\t" + (kv.Value is int ? "i" : "s") + "\t" +
 				Uri.EscapeDataString(System.Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 
 		static T Get<T>(string key, T fallback) => Values.TryGetValue(key, out var v) && v is T t ? t : fallback;
 		public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
-		public static float GetFloat(string key, float defaultValue = 0) => Get(key, defaultValue);
 		public static string GetString(string key, string defaultValue = "") => Get(key, defaultValue);
 		public static void SetInt(string key, int value) => Set(key, value);
-		public static void SetFloat(string key, float value) => Set(key, value);
 		public static void SetString(string key, string value) => Set(key, value);
 		public static bool HasKey(string key) => Values.ContainsKey(key);
 		public static void DeleteAll() { Values.Clear(); Save(); }
@@ -208,8 +206,6 @@ namespace UnityEngine
 		public Material(string name = "Material") { this.name = name; }
 		public void SetInt(string prop, int value) => props[prop] = value;
 		public void SetFloat(string prop, float value) => props[prop] = value;
-		public int GetInt(string prop) => props.TryGetValue(prop, out var v) ? System.Convert.ToInt32(v) : 0;
-		public float GetFloat(string prop) => props.TryGetValue(prop, out var v) ? System.Convert.ToSingle(v) : 0;
 		public void SetTextureOffset(string prop, Vector2 offset) => props[prop] = offset;
 		public Vector2 GetTextureOffset(string prop) => props.TryGetValue(prop, out var v) ? (Vector2)v : Vector2.zero;
 	}

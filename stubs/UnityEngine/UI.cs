@@ -10,9 +10,7 @@ namespace UnityEngine.UI
 	{
 		public Sprite sprite;
 		public float fillAmount = 1;
-		/// <summary>The alpha that the last cross-fade aims at.</summary>
-		public float alpha = 1;
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => this.alpha = alpha;
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
 	}
 
 	public class Slider : Behaviour
