@@ -180,12 +180,12 @@ public GUISkin TimeSkin;
         
 		if(timerfalse==false)
 		{
-		 // The countdown pauses while help is shown. OnGUI runs at least twice per frame, once for
-		 // layout and once for repaint, which is why deltaTime is halved.
+		 // The countdown pauses while help is shown. OnGUI runs once for each GUI event, so the time
+		 // is counted on the repaint alone, which comes once a frame.
 		 if(PlayerPrefs.GetString("HelpShowing")!="true")
 		 {
          //calculating the seconds and miliseconds of rest time.
-         guiTime -= (Time.deltaTime/2);
+         if(Event.current.type==EventType.Repaint) guiTime -= Time.deltaTime;
          // countDownSeconds stays 0, so this is minus the time left. For example, 125.4 gives
          // -125.4, rounds up to -125, and Abs turns it into 02:05.
          restSeconds = countDownSeconds - guiTime;

@@ -326,9 +326,13 @@ public class GameTests
 	public void G9_the_countdown_counts_down_times_out_and_a_resume_gives_30_s()
 	{
 		Level1();
-		Play.Do("wait 1");
+		Play.Do("wait 0.5");
 		Assert.Equal("02:59", TimeManager.text);
-		Play.Do("wait 178.5");
+		Play.Do("touch began 500 300");
+		for (int i = 1; i < 50; i++) Play.Do("wait 0.02", "touch moved 500 " + (300 + i));
+		Play.Do("touch ended 500 350", "wait 0.02");
+		Assert.Equal(178.5f, TimeManager.guiTime, 0.05f);
+		Play.Do("wait 178");
 		Assert.False(Play.Shown("WatchVideoPage"));
 		Play.Do("wait 1");
 		Assert.True(TimeManager.timerfalse);

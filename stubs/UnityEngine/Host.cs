@@ -272,8 +272,7 @@ namespace UnityEngine
 				else op.progress = Math.Min(0.9f, (float)Math.Round(op.progress + 0.1f, 2));
 			}
 			Each("LateUpdate");
-			Each("OnGUI");
-			Each("OnGUI");
+			foreach (var type in Input.GUIEvents()) { Event.current = new Event { type = type }; Each("OnGUI"); }
 			foreach (var d in destroys.ToList()) if (d.due <= Time.time) { destroys.Remove(d); DestroyNow(d.obj); }
 			Input.EndFrame();
 		}

@@ -144,6 +144,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => Host.invokes.Add(new Host.Pending { target = this, method = methodName, due = Time.time + time });
 		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		public bool IsInvoking(string methodName) => Host.invokes.Any(i => i.target == this && i.method == methodName);
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			var c = new Coroutine { owner = this, routine = routine };

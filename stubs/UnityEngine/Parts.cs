@@ -157,6 +157,19 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Host side: the frame's GUI events: a layout before the finger's pointer event, then a layout and the repaint.</summary>
+		internal static IEnumerable<EventType> GUIEvents()
+		{
+			foreach (var t in current)
+				if (t.phase == TouchPhase.Began || t.phase == TouchPhase.Moved || t.phase == TouchPhase.Ended)
+				{
+					yield return EventType.Layout;
+					yield return t.phase == TouchPhase.Began ? EventType.MouseDown : t.phase == TouchPhase.Moved ? EventType.MouseDrag : EventType.MouseUp;
+				}
+			yield return EventType.Layout;
+			yield return EventType.Repaint;
+		}
+
 		internal static void Clear() { axes.Clear(); current.Clear(); TouchScreenKeyboard.current = null; }
 	}
 
@@ -254,6 +267,15 @@ namespace UnityEngine
 	{
 		public GUIStyle label = new GUIStyle();
 		public GUIStyle box = new GUIStyle();
+	}
+
+	public enum EventType { MouseDown, MouseUp, MouseDrag, Repaint, Layout }
+
+	/// <summary>The GUI event that OnGUI is called for.</summary>
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
 	}
 
 	public static class GUI
