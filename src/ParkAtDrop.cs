@@ -46,9 +46,9 @@ public class ParkAtDrop : MonoBehaviour {
 
 		if (ShipFront && ShipBack) {
 			ProgressBar.GetComponent<Image> ().fillAmount = 1;
-			// Invoked on every stay tick while both are inside; ParkCheck rechecks both flags, so
-			// leaving before the second passes cancels the park.
-			Invoke ("ParkCheck", 1f);
+			// Invoked once while both are inside; ParkCheck rechecks both flags, so leaving before
+			// the second passes cancels the park.
+			if (!IsInvoking ("ParkCheck")) Invoke ("ParkCheck", 1f);
 			Debug.Log ("Yes.");
 		}
 	}
@@ -109,7 +109,7 @@ public class ParkAtDrop : MonoBehaviour {
 
 			// Success or fail is decided once the pickup count reaches PickUpPoints; the count is
 			// then reset for the next level.
-			if (GameManager.PickUpPoints >= GameManager.PickUpPointsCount) {
+			if (GameManager.PickUpPointsCount >= GameManager.PickUpPoints) {
 				if(GameManager.AllStarsCollected){
 					StaticVariables.sv_levelComplete = true;
 					ShipResponse.Is_LevelComp = true;

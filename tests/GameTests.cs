@@ -255,7 +255,8 @@ public class GameTests
 	{
 		Level1();
 		Stars(2);
-		Play.Do("enter ShipFront PickUp", "enter ShipBack PickUp", "wait 10", "stay ShipFront Drop", "stay ShipBack Drop", "wait 2.1");
+		string said = Play.Do("enter ShipFront PickUp", "enter ShipBack PickUp", "wait 10", "stay ShipFront Drop", "stay ShipBack Drop", "stay ShipBack Drop", "wait 2.1");
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(said, "PickUp One Completed"));
 		Assert.True(Play.Find("Passenger1").activeSelf);
 		Play.Do("wait 3.8");
 		Assert.False(Play.Shown("LevelCompletePage"));
