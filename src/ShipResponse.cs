@@ -115,8 +115,7 @@ public class ShipResponse : MonoBehaviour
 
         if (ClimbUP)
         {
-            // By this time PassengersIndex has already moved on, so InvisibleChar hides the group
-            // that just boarded, at index - 1.
+            // PassengersIndex names the group that boards here, which InvisibleChar hides.
             Invoke("InvisibleChar", 5.0f);
             PassengersInOut.Instance.GoIntoShip(PassengersIndex);
             ClimbUP = false;
@@ -142,7 +141,7 @@ public class ShipResponse : MonoBehaviour
 
     void InvisibleChar()
     {
-        PassengersInOut.Instance.MensAbsent(PassengersIndex - 1);
+        PassengersInOut.Instance.MensAbsent(PassengersIndex);
     }
 
     public void DoorSound()

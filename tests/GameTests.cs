@@ -237,8 +237,9 @@ public class GameTests
 		Play.Do("wait 1.1");
 		Assert.Equal(4, CameraFollow.camviewvalue);
 		Assert.Equal(Ship, Play.Find("Passenger1").transform.parent);
-		Play.Do("wait 8");
+		Play.Do("wait 5");
 		Assert.False(Play.Find("Passenger1").activeSelf);
+		Play.Do("wait 3");
 		Assert.False(Play.Shown("Steering"));
 		Play.Do("wait 0.8");
 		Assert.False(body.isKinematic);
@@ -278,6 +279,7 @@ public class GameTests
 		Assert.Equal(1, Time.timeScale);
 		Play.Do("wait 0.5");
 		Assert.Equal(0, Time.timeScale);
+		Assert.True(Play.Find("Passenger1").activeSelf);
 		Assert.Empty(Host.Errors);
 	}
 
