@@ -75,11 +75,11 @@ public class LevelSelectionManager : MonoBehaviour
 	public void HighLight()
 	{
 		lvlNumber = (UnlockedLvlNumbr-1);
-		// The highlight index is capped at 10, while the unlocked count is capped at 19 below, so
-		// the index stays within the level list.
-		if(lvlNumber>=10)
+		// The highlight index is capped at 18, as the unlocked count is capped at 19 below, so
+		// the index names the level shown.
+		if(lvlNumber>=18)
 		{
-			lvlNumber=10;
+			lvlNumber=18;
 		}
 
 		for (int i = 0; i < Allevels.Count; i++) 
@@ -131,6 +131,8 @@ public class LevelSelectionManager : MonoBehaviour
 		else if (lvlNumber < (2))
 		{
 			lvlNumber++;
+			// After HighLight only one level is shown: the browsed one takes its place.
+			if (!Allevels [lvlNumber].activeSelf) { Allevels [lvlNumber - 1].SetActive (false); Allevels [lvlNumber].SetActive (true); }
 
 				// Play is shown only when the browsed index is below the unlocked count, which
 				// means that level is unlocked.
@@ -157,6 +159,7 @@ public class LevelSelectionManager : MonoBehaviour
 		else if (lvlNumber > 0)
 		{
 			lvlNumber--;
+			if (!Allevels [lvlNumber].activeSelf) { Allevels [lvlNumber + 1].SetActive (false); Allevels [lvlNumber].SetActive (true); }
 
 
 			if (lvlNumber < PlayerPrefs.GetInt (StaticVariables.prefs_Lvls)) 

@@ -129,6 +129,12 @@ public class MenuTests
 		Assert.False(Play.Shown("Play_btn"));
 		Play.Do("click LevelSelectionManager PrevTruck");
 		Assert.True(Play.Shown("Play_btn"));
+		Play.Do("click LevelSelectionManager HighLight", "click LevelSelectionManager NextTruck");
+		Assert.True(Play.Shown("Level3"));
+		Assert.False(Play.Shown("Level2"));
+		Play.Do("click LevelSelectionManager PrevTruck");
+		Assert.True(Play.Shown("Level2"));
+		Assert.False(Play.Shown("Level3"));
 		Play.Do("click MenuManager LvlSel_Go");
 		Assert.False(Play.Shown("LvlSel_Setup"));
 		Play.Do("click LevelSelectionManager GotoShipSelection", "wait 3.5");
