@@ -34,7 +34,7 @@ public class MenuManager : MonoBehaviour {
 
 	/// <summary>
 	/// Index 0 starts cleared and the rest set; ShowDailyPage zeroes the first DailyBonusIndex
-	/// entries, so an index above the array length (16) throws when the page opens.
+	/// entries, at most all 16.
 	/// </summary>
 	private int[] day = {0,1,1,1,1,1,1,1,1,1,1,1,1,1,1,1};
 
@@ -114,13 +114,12 @@ public class MenuManager : MonoBehaviour {
 		}
 		
 		PlyrPrfs_Origin ();
-		// The ads status is set only when AdsManager exists, but the loop below reads
-		// AdsManager.Instance.productIds without that check and needs at least as many product ids
-		// as Text_InApBtn entries.
+		// The ads status and the in-app labels are set only when AdsManager exists; the loop below
+		// needs at least as many product ids as Text_InApBtn entries.
 		if (AdsManager.Instance) {
 			AdsManager.Instance.SetStatus(ReachedPage.Menu, 0);
 		}
-		for (int i = 0; i < Text_InApBtn.Length; i++) {
+		for (int i = 0; AdsManager.Instance && i < Text_InApBtn.Length; i++) {
 			// Each button shows the string saved under its product id, falling back to "BUY" when
 			// nothing has been stored.
 			Text_InApBtn[i].text=PlayerPrefs.GetString(AdsManager.Instance.productIds[i].id, "BUY");
@@ -129,9 +128,9 @@ public class MenuManager : MonoBehaviour {
 		CheckLocksLevels ();
 
 		if (!PlayerPrefs.HasKey (StaticVariables.DailyBonusData)) {
-			Debug.Log("DayTemp False:=" + day[DailyBonus.CurrentDay]);
+			Debug.Log("DayTemp False:=" + day[DailyBonus.CurrentDay % day.Length]);
 		} else {
-			Debug.Log("DayTemp True:=" + day[DailyBonus.CurrentDay]);
+			Debug.Log("DayTemp True:=" + day[DailyBonus.CurrentDay % day.Length]);
 		}
 
 		// Seeds the bonus index at 0 so ShowDailyPage's first increment makes it 1.
@@ -371,7 +370,7 @@ public class MenuManager : MonoBehaviour {
 			oldIndex++;
 			PlayerPrefs.SetInt(StaticVariables.DailyBonusIndex,oldIndex);
 
-			for (int i = 0; i < oldIndex; i++)
+			for (int i = 0; i < oldIndex && i < day.Length; i++)
 			{
 				day[i] = 0;
 			}
