@@ -384,7 +384,7 @@ public class GameManager : MonoBehaviour
 
         Play_BGS.Play();
         LF_BGS.Stop();
-        iTween.AudioTo(Play_BGS.gameObject, iTween.Hash("audiosource", LF_BGS, "volume", 0.75f, "time", 3f));
+        iTween.AudioTo(Play_BGS.gameObject, iTween.Hash("audiosource", Play_BGS, "volume", 0.75f, "time", 3f));
 
         // The camera is toggled off and back on 0.1 s later so it starts fresh at the moved ship.
         Cam.SetActive(false);

@@ -40,9 +40,8 @@ public void StopMe(){
 			RaycastHit hit;
 		if(Physics.Raycast(transform.position,transform.forward,out hit,50f))
 		{
-		// && binds before ||, so only the mainBus test checks isKinematic; Vehicle and AIcars hits
-		// call StopMe again every frame.
-		if(hit.transform.tag=="Vehicle" || hit.transform.tag=="AIcars" || hit.transform.tag=="mainBus" && gameObject.GetComponent<Rigidbody>().isKinematic==false)
+		// A ship that is already stopped is not stopped again.
+		if((hit.transform.tag=="Vehicle" || hit.transform.tag=="AIcars" || hit.transform.tag=="mainBus") && gameObject.GetComponent<Rigidbody>().isKinematic==false)
 		 {
 		 StopMe();
 		  print("testing____________________");
