@@ -98,8 +98,8 @@ public class GameManager : MonoBehaviour
         TargetText.text = string.Empty + PlayerPrefs.GetInt("CollectedRings") + "/" + targetRing;
 
         // The task banner slides to y -480 after 2 s, then back to -350 after 7 s.
-        iTween.MoveTo(TaskDisplay_UI, iTween.Hash("y", -480, "time", 1, "delay", 2f, "islocal", true, "easeAType", iTween.EaseType.linear));
-        iTween.MoveTo(TaskDisplay_UI, iTween.Hash("y", -350, "time", 1, "delay", 7f, "islocal", true, "easeAType", iTween.EaseType.linear));
+        iTween.MoveTo(TaskDisplay_UI, iTween.Hash("y", -480, "time", 1, "delay", 2f, "islocal", true, "easeType", iTween.EaseType.linear));
+        iTween.MoveTo(TaskDisplay_UI, iTween.Hash("y", -350, "time", 1, "delay", 7f, "islocal", true, "easeType", iTween.EaseType.linear));
     }
 
     void For_Sounds()

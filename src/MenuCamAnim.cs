@@ -60,11 +60,14 @@ public class MenuCamAnim : MonoBehaviour {
 	
 	public void LvlSel_Pos()
 	{
+		// A view chosen by the user drops the other view's pending move.
+		CancelInvoke ("Main_Pos");
 		camPos = SecCamPos;
 	}
 
 	public void Sett_Pos()
 	{
+		CancelInvoke ("LvlSel_Pos");
 		camPos = SettCamPos;
 		// The settings view is left for the main anchor after 15 s.
 		Invoke ("Main_Pos", 15);

@@ -50,9 +50,9 @@ public class NameFeild : MonoBehaviour {
 
 	void OnGUI()
 	{
-		// Input is copied only while the name is under 10 characters, so typing stops being taken
-		// once it reaches 10.
-		if (StringToEdit.Length<10)
+		// Input is copied only while the keyboard holds at most maxCharacters (10), so typing past
+		// 10 is not taken and deleting back to 10 is.
+		if (keyboard.text.Length<=maxCharacters)
 		{
 			StringToEdit=keyboard.text;
 		}
